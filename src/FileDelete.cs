@@ -51,12 +51,10 @@ namespace VsTool.Cmd
 
                 foreach (var str in directory)
                 {                
-                    // GetDirectories with AllDirectories collects the whole matching list before
-                    // any deletion, so a match nested inside an earlier match (bin under bin) is
-                    // deleted with its parent, and its own Delete then throws
-                    // DirectoryNotFoundException, aborting the command.
                     foreach (var dir in new DirectoryInfo(path).GetDirectories(str, SearchOption.AllDirectories))
                     {
+                        // A match nested inside an earlier match went with its parent: skipped, not counted.
+                        if (!Directory.Exists(dir.FullName)) continue;
                         dir.Delete(true);
                         ++directoryCount;
                     }
