@@ -49,9 +49,9 @@ namespace VsTool.Cmd
             if (directory != null) { 
                 ConsoleHelp.Log("开始删除文件夹...");
 
-                foreach (var str in directory)
+                foreach (var pattern in directory)
                 {                
-                    foreach (var dir in new DirectoryInfo(path).GetDirectories(str, SearchOption.AllDirectories))
+                    foreach (var dir in new DirectoryInfo(path).GetDirectories(pattern, SearchOption.AllDirectories))
                     {
                         // A match nested inside an earlier match went with its parent: skipped, not counted.
                         if (!Directory.Exists(dir.FullName)) continue;
@@ -70,9 +70,9 @@ namespace VsTool.Cmd
             if (files != null)
             {              
                 ConsoleHelp.Log("开始删除文件...");
-                foreach (var str in files)
+                foreach (var pattern in files)
                 {
-                    foreach (var file in new DirectoryInfo(path).GetFiles(str, SearchOption.AllDirectories))
+                    foreach (var file in new DirectoryInfo(path).GetFiles(pattern, SearchOption.AllDirectories))
                     {
                         file.Delete();
                         ++fileCount;
