@@ -34,7 +34,7 @@ namespace VsTool.Cmd
             arg = ConsoleHelp.GetArg(args, "-f") ?? ConsoleHelp.GetArg(args, "--file");
             if (!String.IsNullOrEmpty(arg)) {
                 // Patterns are separated by '|', and each one is searched separately, so a path
-                // matching two patterns is visited twice.
+                // matching two patterns is deleted and counted once, by the first.
                 files = arg.Split('|');
             }
             arg = ConsoleHelp.GetArg(args, "-d") ?? ConsoleHelp.GetArg(args, "--directory");
