@@ -51,9 +51,11 @@ namespace VsTool.Cmd
 
                 foreach (var pattern in directory)
                 {                
+                    // GetDirectories with AllDirectories collects the whole matching list before
+                    // any deletion, so a match nested inside an earlier match (bin under bin) is
+                    // deleted with its parent, and is then skipped, not counted.
                     foreach (var dir in new DirectoryInfo(path).GetDirectories(pattern, SearchOption.AllDirectories))
                     {
-                        // A match nested inside an earlier match went with its parent: skipped, not counted.
                         if (!Directory.Exists(dir.FullName)) continue;
                         dir.Delete(true);
                         ++directoryCount;
